@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class AnimationPother : MonoBehaviour {
+	float m_fTotalTime;
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		m_fTotalTime += Time.deltaTime;
+		if(m_fTotalTime >= 0.55f){
+			Destroy(this.gameObject);
+		}
+	}
+}

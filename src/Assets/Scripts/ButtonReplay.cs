@@ -1,0 +1,93 @@
+using UnityEngine;
+
+public class ButtonReplay : MonoBehaviour {
+	private bool _bDrag;
+	private float _fMouseX;
+	
+	private float m_fTimeBegin;
+	private bool m_bIsBlack = true;
+	
+	private float m_fSpeed = 1;
+	private float m_fMinAlpha = 0.3f;
+	
+	// Update is called once per frame
+	void Update () {
+		if(Input.GetMouseButton(0))
+        {
+			if(Mathf.Abs(Input.mousePosition.x- _fMouseX)>5)
+			{
+				_bDrag = true;			
+			}
+		}
+		
+		if(m_bIsBlack == true)
+		{
+			m_fTimeBegin += Time.deltaTime;
+        	Color tempColor = transform.renderer.material.color;
+			tempColor.a = Mathf.Lerp(1,m_fMinAlpha,m_fSpeed*m_fTimeBegin);
+        	transform.renderer.material.color = tempColor;
+		}else
+		{
+			m_fTimeBegin += Time.deltaTime;
+        	Color tempColor = transform.renderer.material.color;
+			tempColor.a = Mathf.Lerp(m_fMinAlpha,1,m_fSpeed*m_fTimeBegin);
+        	transform.renderer.material.color = tempColor;
+		}
+		
+		if(transform.renderer.material.color.a == m_fMinAlpha)
+		{
+			m_bIsBlack = false;
+			m_fTimeBegin =0;
+		}else if(transform.renderer.material.color.a == 1)
+        {
+            m_bIsBlack = true;
+            m_fTimeBegin = 0;
+        }		
+	}
+	
+	void OnMouseDown()
+	{
+		transform.localScale *=1.2f;
+		_bDrag = false;
+		_fMouseX = Input.mousePosition.x;
+	}
+	
+	void OnMouseUp()
+	{
+		if(transform.localScale.z>1)
+		{
+			transform.localScale /=1.2f;
+		}
+		if(_bDrag)
+		{
+			return;
+		}
+		m_fSpeed = 20;
+		m_fMinAlpha = 0.1f;
+		Invoke("SetLight",0.3f);
+		Invoke("CloseTheDoor",0.5f);
+		Invoke("LoadLevel",1.0f);		
+		
+		if(GamePlay._iSound == 1)
+        {
+                audio.Play();              
+        }
+	}
+	private void SetLight()
+	{
+		m_fSpeed = 1;
+		m_fMinAlpha =1;
+	}
+	
+	private void CloseTheDoor()
+	{
+		DoorControl._iStatus =2;
+		
+	}
+	private void LoadLevel()
+	{
+		GamePlay.ResetLevel();
+		
+		Application.LoadLevel("gameplay");
+	}
+}

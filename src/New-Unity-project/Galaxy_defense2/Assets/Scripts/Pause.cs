@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Pause : MonoBehaviour {
+	void Start () {
+	}
+
+	void Update () {
+		
+	}
+}
