@@ -80,7 +80,7 @@ public class ButtonNextWin : MonoBehaviour {
 	{
 		GamePlay._bPause = false;
 		GamePlay._iMap ++;
-		string _strMap = "map_"+GamePlay._iMap;
-		Application.LoadLevel(_strMap);
+		GamePlay.ResetLevel();
+		Application.LoadLevel("gameplay");
 	}
 }

@@ -11,6 +11,13 @@ public class Menu : MonoBehaviour {
 
 		GamePlay._iMusic = PlayerPrefs.GetInt("music", 1);
 		GamePlay._iSound = PlayerPrefs.GetInt("sound", 1);
+		if(isGameStart && PlayerPrefs.GetInt("rate") != 1)
+		{
+			GamePlay.isShowRate = true;
+			GameObject popup = Resources.Load("popup_rate") as GameObject;
+			popup.transform.position = new Vector3 (0.0f, GamePlay.deltaBanner, 0.0f);
+			Instantiate(popup);
+		}
 		isGameStart = true;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Application.targetFrameRate = 60;
