@@ -89,6 +89,15 @@ public abstract class GameTest
 		return buttons;
 	}
 
+	// the rate popup with its rate and no-thanks buttons
+	protected static void RatePopup ()
+	{
+		GameObject popup = Play.Prefab(Play.Make("popup_rate", 0, 0));
+		popup.AddComponent<PopupRate>();
+		Play.Make("rate_popup", -100, 100, 40, popup.transform).AddComponent<ButtonRatePopup>();
+		Play.Make("no_thanks", 100, 100, 40, popup.transform).AddComponent<ButtonNoThanks>();
+	}
+
 	// plays mission 1 with one cannon inside the path's last loop until it ends
 	protected static void PlayMission ()
 	{

@@ -339,14 +339,6 @@ public class JobTests : GameTest
 		Assert.Equal(0f, Find("level").GetComponent<AudioSource>().volume);
 	}
 
-	static void RatePopup ()
-	{
-		GameObject popup = Play.Prefab(Play.Make("popup_rate", 0, 0));
-		popup.AddComponent<PopupRate>();
-		Play.Make("rate_popup", -100, 100, 40, popup.transform).AddComponent<ButtonRatePopup>();
-		Play.Make("no_thanks", 100, 100, 40, popup.transform).AddComponent<ButtonNoThanks>();
-	}
-
 	[Fact]
 	public void RatePopupShowsBackInTheMenuUntilTheGameIsRated ()
 	{

@@ -27,9 +27,9 @@ public class GamePlay : MonoBehaviour {
 	public static float[] m_fReload = {1.0f, 1.5f, 2.0f, 0.9f, 1.4f, 1.8f, 0.9f, 0.15f, 1.3f, 1.6f, 1.0f, 0.12f, 1.2f, 1.5f, 0.7f, 1.4f, 1.3f, 1.2f};
 	public static int[] m_iDame = {20, 0, 45, 32, 0, 70, 30, 6, 0, 100, 45, 9, 0, 140, 80, 180, 230, 300};
 	public static float[] m_fFreeze = {0f, 1.0f, 0f, 0f, 1.5f, 0f, 0f, 0f, 2.0f, 0f, 0f, 0f, 2.5f, 0f, 0f, 0f, 0f, 0f};
-	// per tank type 0-15
+	// per tank type 0-15; a small tank 13-15 goes on from its big tank's time on the path, so at its speed
 	public static int[] _iTotalHp = {100, 130, 160, 200, 240, 280, 330, 400, 450, 500, 560, 620, 700, 150, 200, 250};
-	public static float[] _fVel = {60f, 70f, 55f, 75f, 50f, 80f, 65f, 45f, 50f, 45f, 55f, 40f, 50f, 70f, 75f, 80f};
+	public static float[] _fVel = {60f, 70f, 55f, 75f, 50f, 80f, 65f, 45f, 45f, 50f, 50f, 40f, 40f, 45f, 50f, 40f};
 	public static int[] _iMoney = {10, 12, 14, 16, 18, 20, 22, 30, 32, 34, 36, 38, 40, 12, 14, 16};
 	
 	public Transform cycle;
