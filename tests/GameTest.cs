@@ -85,7 +85,7 @@ public abstract class GameTest
 			buttons[i].tag = "PanelShop" + i;
 			buttons[i].AddComponent<UpgradeDetail>().typeButton = i;
 		}
-		panel.transform.localScale = Vector3.zero;
+		panel.transform.localScale = new Vector3(0, 0, 0);
 		return buttons;
 	}
 
