@@ -40,6 +40,17 @@ public abstract class GameTest
 		return Engine.scene.FirstOrDefault(go => go.name == name);
 	}
 
+	// the first object in the scene with that script
+	protected static T Find<T> () where T : Component
+	{
+		return Engine.scene.Select(go => go.GetComponent<T>()).First(script => script != null);
+	}
+
+	protected static void Tap (Component target)
+	{
+		Play.Tap(target.transform.position.x, target.transform.position.y);
+	}
+
 	protected static int Count (string name)
 	{
 		return Engine.scene.Count(go => go.name == name);
@@ -73,29 +84,10 @@ public abstract class GameTest
 		return Engine.scene.Last(go => go.name == "Artillery0(Clone)");
 	}
 
-	// the upgrade panel, folded away, with its upgrade, sell and special buttons
-	protected static GameObject[] Panel ()
+	// the upgrade panel's upgrade, sell and special buttons
+	protected static GameObject[] PanelButtons ()
 	{
-		GameObject panel = Play.Make("upgrade", 0, 0);
-		panel.AddComponent<Upgrade>();
-		GameObject[] buttons = new GameObject[3];
-		for (int i = 0; i < 3; i++)
-		{
-			buttons[i] = Play.Make("upgrade" + i, -70 + 70 * i, 0, 30, panel.transform);
-			buttons[i].tag = "PanelShop" + i;
-			buttons[i].AddComponent<UpgradeDetail>().typeButton = i;
-		}
-		panel.transform.localScale = new Vector3(0, 0, 0);
-		return buttons;
-	}
-
-	// the rate popup with its rate and no-thanks buttons
-	protected static void RatePopup ()
-	{
-		GameObject popup = Play.Prefab(Play.Make("popup_rate", 0, 0));
-		popup.AddComponent<PopupRate>();
-		Play.Make("rate_popup", -100, 100, 40, popup.transform).AddComponent<ButtonRatePopup>();
-		Play.Make("no_thanks", 100, 100, 40, popup.transform).AddComponent<ButtonNoThanks>();
+		return new[] { Find("upgrade0"), Find("upgrade1"), Find("upgrade2") };
 	}
 
 	// plays mission 1 with one cannon inside the path's last loop until it ends

@@ -37,7 +37,7 @@ public class JobTests : GameTest
 	{
 		Load("menu");
 		Play.Frames(0.6f);
-		Play.Tap(0, -100);
+		Tap(Find<ButtonPlay>());
 		Play.Frames(0.5f);
 		Assert.Equal(2, DoorControl._iStatus);
 		Play.Frames(0.5f);
@@ -55,8 +55,6 @@ public class JobTests : GameTest
 		PlayerPrefs.SetInt("level", 2);
 		PlayerPrefs.SetInt("star1", 2);
 		Load("level");
-		Play.Make("prev", -250, -300, 40).AddComponent<ButtonPrevLevel>();
-		Play.Make("next", 250, -300, 40).AddComponent<ButtonNextLevel>();
 		Level level = Find("level").GetComponent<Level>();
 		Text label = level.labelLevel.GetComponent<Text>();
 		Play.Frames(1.2f);
@@ -66,12 +64,12 @@ public class JobTests : GameTest
 		Assert.Equal("Mission #3", label.text);
 		Assert.False(level.star[0].renderer.enabled);
 
-		Play.Tap(-250, -300);
+		Tap(Find<ButtonPrevLevel>());
 		Play.Frames(0.1f);
 		Assert.Equal("Mission #2", label.text);
 		Assert.True(level.star[1].renderer.enabled);
 		Assert.False(level.star[2].renderer.enabled);
-		Play.Tap(250, -300);
+		Tap(Find<ButtonNextLevel>());
 		Play.Frames(0.1f);
 		Assert.Equal("Mission #3", label.text);
 
@@ -110,14 +108,12 @@ public class JobTests : GameTest
 	public void BackButtonOrEscapeLeavesTheLevelSelectForTheMenu ()
 	{
 		Load("level");
-		Play.Make("back", -250, 450, 40).AddComponent<ButtonBackLevel>();
 		Play.Frames(0.6f);
-		Play.Tap(-250, 450);
+		Tap(Find<ButtonBackLevel>());
 		Play.Frames(1f);
 		Assert.Equal("menu", Application.loadedLevelName);
 
 		Load("level");
-		Play.Make("back", -250, 450, 40).AddComponent<ButtonBackLevel>();
 		Play.Frames(0.6f);
 		Escape();
 		Play.Frames(1f);
@@ -175,9 +171,12 @@ public class JobTests : GameTest
 		Play.Frames(0.7f);
 		Assert.Equal(new Vector3(0, 0, -10).ToString(), Camera.main.transform.position.ToString());
 
-		// released on top of it, the next one is dropped and not paid for
-		Place(150, 100);
-		Assert.Equal(1, Count("Artillery0(Clone)"));
+		// from the rocket shop onto the rock: dropped, and not paid for
+		Transform shop2 = Find("shop2").transform, rock = Find<ColliderContr>().transform;
+		Play.Drag(shop2.position.x, shop2.position.y, rock.position.x, rock.position.y - 150);
+		Assert.Equal(1, Count("Artillery2(Clone)"));
+		Play.Frames(0.1f);
+		Assert.Equal(0, Count("Artillery2(Clone)"));
 		Assert.Equal(150, GamePlay._iTotalMoney);
 	}
 
@@ -193,10 +192,12 @@ public class JobTests : GameTest
 		Vector3 toTank = tank.transform.position - art.transform.position;
 		Assert.True((aim.x * toTank.x + aim.y * toTank.y) / toTank.magnitude > 0.99f);
 		Assert.True(Count("bullet0(Clone)") > 0);
-		Play.Frames(5f);
+		for (float time = 0f; time < 5f && Count("bang_00(Clone)") == 0; time += Play.FRAME)
+			Engine.RunFrame(Play.FRAME);
+		Assert.Equal(1, Count("bang_00(Clone)"));
+		Play.Frames(1.1f);
 		Assert.True(tank == null);
 		Assert.DoesNotContain(tank, GamePlay.tanks);
-		Assert.Equal(1, Count("bang_00(Clone)"));
 		Assert.Equal(1, Count("hole_bang(Clone)"));
 		Assert.Equal(160, GamePlay._iTotalMoney);
 	}
@@ -204,9 +205,8 @@ public class JobTests : GameTest
 	[Fact]
 	public void TappedArtilleryIsUpgradedAndSold ()
 	{
-		Play.Artillery(3);
 		Load("gameplay");
-		GameObject[] buttons = Panel();
+		GameObject[] buttons = PanelButtons();
 		Play.Frames(0.5f);
 		GameObject art = Place(150, 250);
 		Play.Tap(150, 250);
@@ -218,7 +218,7 @@ public class JobTests : GameTest
 		Play.Frames(0.1f);
 		Assert.Equal(1f, Alpha(buttons[0]));
 
-		Play.Tap(-270, -200);
+		Tap(buttons[0].transform);
 		Play.Frames(0.6f);
 		Assert.False(Upgrade.isCall);
 		Assert.True(art == null);
@@ -228,7 +228,7 @@ public class JobTests : GameTest
 
 		Play.Tap(150, 250);
 		Play.Frames(0.4f);
-		Play.Tap(-200, -200);
+		Tap(buttons[1].transform);
 		Play.Frames(0.1f);
 		Assert.True(upgraded == null);
 		Assert.Equal(400, GamePlay._iTotalMoney);
@@ -239,7 +239,6 @@ public class JobTests : GameTest
 	[Fact]
 	public void TanksReachingTheBaseAreCountedAndTanksRunOverArtillery ()
 	{
-		Play.Artillery(3);
 		Load("gameplay");
 		GameObject art = Spawn("Artillery3", 250, 312);
 		Play.Frames(1.5f);
@@ -262,7 +261,7 @@ public class JobTests : GameTest
 		Assert.Equal(3, PlayerPrefs.GetInt("star0"));
 		Play.Frames(2.1f);
 		Assert.Equal(3, Count("star(Clone)"));
-		Play.Tap(120, -150);
+		Tap(Find<ButtonNextWin>());
 		Play.Frames(1.1f);
 		Assert.Equal(1, GamePlay._iMap);
 		Assert.False(GamePlay._bPause);
@@ -273,14 +272,9 @@ public class JobTests : GameTest
 	[Fact]
 	public void PauseStopsEverythingUntilResumedAndItsMenuLeaves ()
 	{
-		GameObject pause = Play.Prefab(Play.Make("pause", 0, 0));
-		pause.tag = "pause";
-		Play.Make("resume", 0, 100, 40, pause.transform).AddComponent<ButtonResume>();
-		Play.Make("menu_button", 0, -100, 40, pause.transform).AddComponent<ButtonMenu>();
 		Load("gameplay");
-		ButtonPause pauseButton = Play.Make("pause_button", 250, 450, 30).AddComponent<ButtonPause>();
-		GameObject wall = Play.Make("wall", -250, 0, 30);
-		wall.AddComponent<ColliderContr>();
+		ButtonPause pauseButton = Find<ButtonPause>();
+		Collider2D rock = Find<ColliderContr>().collider2D;
 		Play.Frames(2f);
 		GameObject tank = GamePlay.tanks[0];
 
@@ -289,21 +283,21 @@ public class JobTests : GameTest
 		Play.Frames(1f);
 		Assert.Equal(at, tank.transform.position);
 		Assert.True(Find("pause(Clone)") != null);
-		Assert.False(wall.GetComponent<Collider2D>().enabled);
+		Assert.False(rock.enabled);
 		Escape();
 		Play.Frames(0.7f);
 		Assert.False(GamePlay._bPause);
 		Assert.True(Find("pause(Clone)") == null);
-		Assert.True(wall.GetComponent<Collider2D>().enabled);
+		Assert.True(rock.enabled);
 		Assert.NotEqual(at, tank.transform.position);
 
 		Escape();
 		Assert.True(GamePlay._bPause);
-		Play.Tap(0, 100);
+		Tap(Find<ButtonResume>());
 		Play.Frames(0.7f);
 		Assert.False(GamePlay._bPause);
 		pauseButton.MenuCallPause();
-		Play.Tap(0, -100);
+		Tap(Find<ButtonMenu>());
 		Play.Frames(1f);
 		Assert.Equal("menu", Application.loadedLevelName);
 		Assert.False(GamePlay._bPause);
@@ -313,26 +307,23 @@ public class JobTests : GameTest
 	public void SoundAndMusicSwitchesAreSavedAndFollowed ()
 	{
 		Load("menu");
-		Sprite on = new Sprite(), off = new Sprite();
-		ButtonSound sound = Play.Make("sound", -200, 400, 40).AddComponent<ButtonSound>();
-		ButtonMusic music = Play.Make("music", 200, 400, 40).AddComponent<ButtonMusic>();
-		sound.onSprite = music.onSprite = on;
-		sound.offSprite = music.offSprite = off;
+		ButtonSound sound = Find<ButtonSound>();
+		ButtonMusic music = Find<ButtonMusic>();
 		Play.Frames(0.6f);
-		Assert.Same(on, music.GetComponent<SpriteRenderer>().sprite);
+		Assert.Same(music.onSprite, music.GetComponent<SpriteRenderer>().sprite);
 
-		Play.Tap(200, 400);
+		Tap(music);
 		Assert.Equal(0, GamePlay._iMusic);
 		Assert.Equal(0, PlayerPrefs.GetInt("music", 1));
-		Assert.Same(off, music.GetComponent<SpriteRenderer>().sprite);
+		Assert.Same(music.offSprite, music.GetComponent<SpriteRenderer>().sprite);
 		Assert.Equal(0f, Find("menu").GetComponent<AudioSource>().volume);
 		Assert.True(music.audio.isPlaying);
 
-		Play.Tap(-200, 400);
+		Tap(sound);
 		Assert.Equal(0, GamePlay._iSound);
 		Assert.Equal(0, PlayerPrefs.GetInt("sound", 1));
-		Assert.Same(off, sound.GetComponent<SpriteRenderer>().sprite);
-		Play.Tap(0, -100);
+		Assert.Same(sound.offSprite, sound.GetComponent<SpriteRenderer>().sprite);
+		Tap(Find<ButtonPlay>());
 		Assert.False(Find("play").GetComponent<AudioSource>().isPlaying);
 
 		Play.Frames(1.5f);
@@ -342,18 +333,17 @@ public class JobTests : GameTest
 	[Fact]
 	public void RatePopupShowsBackInTheMenuUntilTheGameIsRated ()
 	{
-		RatePopup();
 		PlayerPrefs.SetInt("rate", 0);
 		Load("menu");
 		Load("menu");
 		Play.Frames(0.6f);
 		Assert.True(GamePlay.isShowRate);
-		Play.Tap(0, -100);
+		Tap(Find<ButtonPlay>());
 		Play.Frames(1.1f);
 		Assert.Equal("menu", Application.loadedLevelName);
 		Assert.False(ButtonPlay._bPlay);
 
-		Play.Tap(-100, 100);
+		Tap(Find<ButtonRatePopup>());
 		Play.Frames(0.4f);
 		Assert.Equal("market://details?id=com.example.gametwo", Engine.openedURL);
 		Assert.Equal(1, PlayerPrefs.GetInt("rate"));
@@ -364,11 +354,7 @@ public class JobTests : GameTest
 		Assert.True(Find("popup_rate(Clone)") == null);
 
 		PlayerPrefs.SetInt("rate", 0);
-		ButtonRate rate = Play.Make("rate", 0, 300, 40).AddComponent<ButtonRate>();
-		rate.left = Play.Make("left", -77, 300).transform;
-		rate.right = Play.Make("right", 83, 300).transform;
-		Play.Frames(0.1f);
-		Play.Tap(0, 300);
+		Tap(Find<ButtonRate>());
 		Play.Frames(0.4f);
 		Assert.Equal("market://details?id=com.example.gameone", Engine.openedURL);
 		Assert.Equal(1, PlayerPrefs.GetInt("rate"));
@@ -378,19 +364,19 @@ public class JobTests : GameTest
 	public void MoreGamesAndFacebookOpenTheirPagesUnlessAPopupShows ()
 	{
 		Load("menu");
-		Play.Make("more", -200, -400, 40).AddComponent<ButtonMore>();
-		Play.Make("fb", 200, -400, 40).AddComponent<ButtonFB>();
+		ButtonMore more = Find<ButtonMore>();
+		ButtonFB facebook = Find<ButtonFB>();
 		Play.Frames(0.6f);
 		GamePlay.isShowRate = true;
-		Play.Tap(-200, -400);
-		Play.Tap(200, -400);
+		Tap(more);
+		Tap(facebook);
 		Play.Frames(0.6f);
 		Assert.Null(Engine.openedURL);
 
 		GamePlay.isShowRate = false;
-		Play.Tap(200, -400);
+		Tap(facebook);
 		Assert.Equal("fb://page/000000000000000", Engine.openedURL);
-		Play.Tap(-200, -400);
+		Tap(more);
 		Play.Frames(0.6f);
 		Assert.Equal("market://search?q=pub:ExampleStudio", Engine.openedURL);
 	}
@@ -399,16 +385,14 @@ public class JobTests : GameTest
 	public void UpdateButtonMovesItsArrowsAndBlinksWhenTapped ()
 	{
 		Load("menu");
-		ButtonUpdate update = Play.Make("update", 0, 300, 40).AddComponent<ButtonUpdate>();
-		update.left = Play.Make("left", -77, 300).transform;
-		update.right = Play.Make("right", 83, 300).transform;
+		ButtonUpdate update = Find<ButtonUpdate>();
 		Play.Frames(0.3f);
 		Assert.True(update.right.position.x > 83 && update.left.position.x < -77);
 		Assert.True(Alpha(update.right.gameObject) < 1f);
 		Play.Frames(0.5f);
 		Assert.Equal(83f, update.right.position.x);
 		Assert.Equal(1f, Alpha(update.gameObject));
-		Play.Tap(0, 300);
+		Tap(update);
 		Assert.True(Alpha(update.gameObject) < 1f);
 	}
 
@@ -416,26 +400,22 @@ public class JobTests : GameTest
 	public void TimedEffectsRemoveThemselves ()
 	{
 		GamePlay._iSound = 0;
-		Play.Make("pother", 0, 0).AddComponent<AnimationPother>();
-		Play.Make("ani_upgrade", 0, 0).AddComponent<AnimationUpgrade>();
-		Play.Make("bang", 0, 0).AddComponent<ControlBang>()._fTimeBang = 1.5f;
-		Play.Make("freeze", 0, 0).AddComponent<ControlFreeze>()._iType = 4;
-		GameObject hole = Play.Make("hole", 0, 0);
-		hole.AddComponent<HoleBang>();
-		GameObject particles = Play.Make("particles", 0, 0);
-		particles.AddComponent<ParticleEmitter>();
-		particles.AddComponent<ParticleSortLayerScript>();
+		foreach (string effect in new[] { "pother", "ani_upgrade", "bang_00", "freeze_04", "hole_bang" })
+			Spawn(effect, 0, 0);
+		GameObject fire = Spawn("Artillery7", 0, 0).GetComponent<ControlArt>().fire;
+		GameObject hole = Find("hole_bang(Clone)");
 		Play.Frames(0.1f);
-		Assert.False(Find("bang").GetComponent<AudioSource>().enabled);
-		Assert.Equal("Backgrounds", particles.renderer.sortingLayerName);
-		Assert.Equal(95, particles.renderer.sortingOrder);
+		Assert.False(Find("bang_00(Clone)").GetComponent<AudioSource>().enabled);
+		Assert.Equal("Backgrounds", fire.renderer.sortingLayerName);
+		Assert.Equal(95, fire.renderer.sortingOrder);
 		Play.Frames(0.5f);
-		Assert.True(Find("pother") == null && Find("ani_upgrade") != null);
+		Assert.True(Find("pother(Clone)") == null && Find("ani_upgrade(Clone)") != null);
 		Play.Frames(0.3f);
-		Assert.True(Find("ani_upgrade") == null && Find("freeze") != null);
-		Play.Frames(0.8f);
-		Assert.True(Find("freeze") == null);
-		Assert.True(Find("bang") == null);
+		Assert.True(Find("ani_upgrade(Clone)") == null && Find("bang_00(Clone)") != null);
+		Play.Frames(0.3f);
+		Assert.True(Find("bang_00(Clone)") == null && Find("freeze_04(Clone)") != null);
+		Play.Frames(0.5f);
+		Assert.True(Find("freeze_04(Clone)") == null);
 		Play.Frames(2.8f);
 		Assert.True(Alpha(hole) < 1f && Alpha(hole) > 0.5f);
 		Play.Frames(2f);

@@ -9,10 +9,8 @@ public class RuleTests : GameTest
 	public void LevelSelectStopsAtItsEndsAndSnapsADragToTheNearestMission ()
 	{
 		Load("level");
-		Play.Make("prev", -250, -300, 40).AddComponent<ButtonPrevLevel>();
-		Play.Make("next", 250, -300, 40).AddComponent<ButtonNextLevel>();
 		Play.Frames(1.2f);
-		Play.Tap(-250, -300);
+		Tap(Find<ButtonPrevLevel>());
 		Play.Frames(0.1f);
 		Assert.Equal(0, Level._iLevel);
 		Assert.Equal(0f, Find("mission0").transform.position.x);
@@ -25,7 +23,7 @@ public class RuleTests : GameTest
 
 		// past the last mission comes the next game's page, and no further
 		for (int tap = 0; tap < 21; tap++)
-			Play.Tap(250, -300);
+			Tap(Find<ButtonNextLevel>());
 		Play.Frames(0.1f);
 		Assert.Equal(21, Level._iLevel);
 		Assert.Equal("Galaxy Defense 2", Find("label").GetComponent<Text>().text);
@@ -50,7 +48,6 @@ public class RuleTests : GameTest
 		Assert.Equal(115f / 130, HealthAfterHit(20, 1), 3);
 		Assert.Equal(80f / 100, HealthAfterHit(20, 0), 3);
 
-		Play.Bullet(1);
 		GamePlay._iMap = 0;
 		GameObject tank = Spawn("tank0", 2000, 2000);
 		Play.Frames(0.5f);
@@ -68,7 +65,6 @@ public class RuleTests : GameTest
 	[Fact]
 	public void ADestroyedBigTankPaysByTheMapAndLeavesASmallerOneWhereItWas ()
 	{
-		Play.Bullet(17);
 		GamePlay._iMap = 15;
 		GameObject tank = Spawn("tank7", 2000, 2000);
 		GamePlay.tanks.Add(tank);
@@ -91,7 +87,6 @@ public class RuleTests : GameTest
 	[Fact]
 	public void ShellsFlyTheirWayAndVanishPastTheirRangeWhileRocketsWaitToBeSteered ()
 	{
-		Play.Bullet(2);
 		((GameObject)Resources.Load("bullet0")).transform.localRotation = Quaternion.Euler(0, 0, -90);
 		GameObject shell = Spawn("bullet0", 0, 0);
 		GameObject rocket = Spawn("bullet2", 0, 0);
@@ -111,7 +106,6 @@ public class RuleTests : GameTest
 	[Fact]
 	public void ArtilleryTakesTheFirstTankInRangeAndLetsItGoOutOfRange ()
 	{
-		Play.Artillery(3);
 		ControlArt art = Spawn("Artillery3", 0, 0).GetComponent<ControlArt>();
 		GameObject near = Play.Make("near", 0, 100);
 		GamePlay.tanks.AddRange(new[] { Play.Make("far", 300, 0), near, Play.Make("other", -100, 0) });
@@ -126,16 +120,14 @@ public class RuleTests : GameTest
 	[Fact]
 	public void UpgradesNeedTheirPriceAndAType3HasASpecialUpgrade ()
 	{
-		Play.Artillery(3);
-		Play.Artillery(7);
 		Load("gameplay");
-		Panel();
+		GameObject[] buttons = PanelButtons();
 		GameObject art = Spawn("Artillery3", 150, 250);
 		Play.Frames(0.2f);
 		Assert.Equal(50, GamePlay._iTotalMoney);
 		Play.Tap(150, 250);
 		Play.Frames(0.4f);
-		Play.Tap(-130, -200);
+		Tap(buttons[2].transform);
 		Play.Frames(0.6f);
 		Assert.True(art != null);
 		Assert.Equal(0, Count("ani_upgrade(Clone)"));
@@ -143,14 +135,14 @@ public class RuleTests : GameTest
 		GamePlay._iTotalMoney = 400;
 		Play.Tap(150, 250);
 		Play.Frames(0.4f);
-		Play.Tap(-130, -200);
+		Tap(buttons[2].transform);
 		Play.Frames(0.6f);
 		Assert.True(art == null);
 		Assert.Equal(150f, Find("Artillery7(Clone)").transform.position.x);
 		Assert.Equal(50, GamePlay._iTotalMoney);
 		Play.Tap(150, 250);
 		Play.Frames(0.4f);
-		Play.Tap(-200, -200);
+		Tap(buttons[1].transform);
 		Play.Frames(0.1f);
 		Assert.Equal(50 + 175, GamePlay._iTotalMoney);
 	}
@@ -167,7 +159,7 @@ public class RuleTests : GameTest
 	public void TheUpgradePanelOffersWhatEachTypeCanBecome ()
 	{
 		Load("gameplay");
-		GameObject[] buttons = Panel();
+		GameObject[] buttons = PanelButtons();
 		Play.Frames(0.1f);
 		Open(0);
 		Assert.True(buttons[0].renderer.enabled && buttons[1].renderer.enabled);
@@ -242,12 +234,11 @@ public class RuleTests : GameTest
 	[Fact]
 	public void NoThanksOrEscapeClosesTheRatePopupUnrated ()
 	{
-		RatePopup();
 		PlayerPrefs.SetInt("rate", 0);
 		Load("menu");
 		Load("menu");
 		Play.Frames(0.1f);
-		Play.Tap(100, 100);
+		Tap(Find<ButtonNoThanks>());
 		Play.Frames(0.4f);
 		Assert.False(GamePlay.isShowRate);
 		Assert.True(Find("popup_rate(Clone)") == null);

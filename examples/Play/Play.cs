@@ -1,8 +1,10 @@
 // The start: does Unity's part for the game on the engine stand-in (stubs/UnityEngine) and no more. It registers
-// the prefabs that a run loads, builds each scene when the game loads it, runs 30 frames a second and plays
+// every prefab that the scripts load, builds each scene when the game loads it, runs 30 frames a second and plays
 // mission 1 as a player would, through the mouse only. The art is blank: sprites and placeholders with no image.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -47,10 +49,30 @@ public static class Play
 			control.shadow = Make("tankShadow", 2000, 1990, 0, tank.transform).transform;
 			Prefab(tank);
 		}
-		Bullet(0);
-		Artillery(0);
+		for (int type = 0; type < 18; type++)
+		{
+			Bullet(type);
+			Artillery(type);
+		}
 		foreach (string icon in new[] { "lock", "unlock", "target" })
 			Prefab(Make(icon, 0, 0)).renderer.enabled = false;
+		Prefab(Make("pother", 0, 0)).AddComponent<AnimationPother>();
+		Prefab(Make("ani_upgrade", 0, 0)).AddComponent<AnimationUpgrade>();
+		foreach (string bang in new[] { "bang_00", "bang_01", "bang_02", "bom_00", "rocket_bang" })
+			Prefab(Make(bang, 0, 0)).AddComponent<ControlBang>()._fTimeBang = 1f;
+		foreach (int type in new[] { 1, 4, 8, 12 })
+			Prefab(Make("freeze_" + type.ToString("00"), 0, 0)).AddComponent<ControlFreeze>()._iType = type;
+		Prefab(Make("hole_bang", 0, 0)).AddComponent<HoleBang>();
+		GameObject pause = Prefab(Make("pause", 0, 0));
+		pause.tag = "pause";
+		Make("resume", 0, 150, 50, pause.transform).AddComponent<ButtonResume>();
+		Make("replay", 0, 30, 50, pause.transform).AddComponent<ButtonReplay>();
+		Make("to_level", 0, -90, 50, pause.transform).AddComponent<ButtonToLevel>();
+		Make("to_menu", 0, -210, 50, pause.transform).AddComponent<ButtonMenu>();
+		GameObject popup = Prefab(Make("popup_rate", 0, 0));
+		popup.AddComponent<PopupRate>();
+		Make("rate_popup", -100, 100, 40, popup.transform).AddComponent<ButtonRatePopup>();
+		Make("no_thanks", 100, 100, 40, popup.transform).AddComponent<ButtonNoThanks>();
 		GameObject victory = EndScreen("victory");
 		victory.AddComponent<Victory>();
 		Make("next", 120, -150, 50, victory.transform).AddComponent<ButtonNextWin>();
@@ -65,25 +87,38 @@ public static class Play
 		return screen;
 	}
 
-	public static void Bullet (int type)
+	// the blank sprites that a script's scene gives it, each named after its field
+	static T Sprites<T> (T script) where T : Component
+	{
+		foreach (FieldInfo field in typeof(T).GetFields())
+			if (field.FieldType == typeof(Sprite))
+				field.SetValue(script, new Sprite { name = field.Name });
+		return script;
+	}
+
+	static void Bullet (int type)
 	{
 		GameObject bullet = Prefab(Make("bullet" + type, 0, 0, 6));
 		bullet.tag = "bullet" + type;
 		bullet.AddComponent<BulletControl>().m_iType = type;
 	}
 
-	public static void Artillery (int type)
+	// 7 and 11 throw flame: their fire is a particle emitter
+	static void Artillery (int type)
 	{
 		GameObject art = Make("Artillery" + type, 1000, 0, 30);
 		art.AddComponent<Rigidbody2D>();
-		ControlArt control = art.AddComponent<ControlArt>();
+		ControlArt control = Sprites(art.AddComponent<ControlArt>());
 		control.typeArt = type;
 		control.chassis = Make("chassis", 1000, 0, 0, art.transform).transform;
 		control.shadow = Make("shadow", 1000, -8, 0, art.transform).transform;
 		control.accept = Make("accept", 1000, 0, 0, art.transform).transform;
-		control.fire = Make("fire", 1000, 0, 0, art.transform);
-		control.acc = new Sprite { name = "acc" };
-		control.rej = new Sprite { name = "rej" };
+		if (type == 7 || type == 11)
+		{
+			control.fire = Make("fire", 1000, 0, 0, art.transform);
+			control.fire.AddComponent<ParticleEmitter>();
+			control.fire.AddComponent<ParticleSortLayerScript>();
+		}
 		Prefab(art);
 	}
 
@@ -103,6 +138,16 @@ public static class Play
 			ButtonPlay play = Make("play", 0, -100, 80).AddComponent<ButtonPlay>();
 			play.buttonText = Make("play_image", 0, -100, 0, play.transform);
 			play.buttonText.AddComponent<ImagePlay>();
+			Sprites(Make("sound", -200, 400, 40).AddComponent<ButtonSound>());
+			Sprites(Make("music", 200, 400, 40).AddComponent<ButtonMusic>());
+			ButtonRate rate = Make("rate", 0, 300, 40).AddComponent<ButtonRate>();
+			rate.left = Make("rate_left", -77, 300).transform;
+			rate.right = Make("rate_right", 83, 300).transform;
+			ButtonUpdate update = Make("update", 0, 180, 40).AddComponent<ButtonUpdate>();
+			update.left = Make("update_left", -77, 180).transform;
+			update.right = Make("update_right", 83, 180).transform;
+			Make("more", -200, -400, 40).AddComponent<ButtonMore>();
+			Make("fb", 200, -400, 40).AddComponent<ButtonFB>();
 		}
 		else if (level == "level")
 		{
@@ -121,14 +166,32 @@ public static class Play
 				button.targetIconPrefab = (GameObject)Resources.Load("target");
 				select.buttonLevel[i] = button.transform;
 			}
+			Make("prev", -250, -300, 40).AddComponent<ButtonPrevLevel>();
+			Make("next", 250, -300, 40).AddComponent<ButtonNextLevel>();
+			Make("back", -250, 450, 40).AddComponent<ButtonBackLevel>();
 		}
 		else if (level == "gameplay")
 		{
 			GamePlay play = Make("gameplay", 0, 0).AddComponent<GamePlay>();
 			play.cycle = Make("cycle", 0, 0, 0, play.transform).transform;
 			play.gameObject.AddComponent<Battle>();
-			Make("shop0", 200, -470, 40).AddComponent<ButtonShop>();
-			Make("base", s_base[GamePlay._iMap, 0], s_base[GamePlay._iMap, 1], 30).tag = "base";
+			for (int i = 0; i < 3; i++)
+				Make("shop" + i, 200 - 200 * i, -470, 40).AddComponent<ButtonShop>().numButton = i;
+			// a UI button: the host's click calls its MenuCallPause
+			Make("pause_button", 250, 450).AddComponent<ButtonPause>();
+			// a rock beside the path, where an artillery can't stand
+			Make("rock", -180, 300, 40).AddComponent<ColliderContr>();
+			Upgrade panel = Sprites(Make("upgrade", 0, 0).AddComponent<Upgrade>());
+			for (int i = 0; i < 3; i++)
+			{
+				GameObject button = Make("upgrade" + i, -70 + 70 * i, 0, 30, panel.transform);
+				button.tag = "PanelShop" + i;
+				button.AddComponent<UpgradeDetail>().typeButton = i;
+			}
+			panel.transform.localScale = new Vector3(0, 0, 0);
+			// Next after the last mission loads a map that has no path, and no base
+			if (GamePlay._iMap < s_base.GetLength(0))
+				Make("base", s_base[GamePlay._iMap, 0], s_base[GamePlay._iMap, 1], 30).tag = "base";
 		}
 	}
 
@@ -178,10 +241,15 @@ public static class Play
 		Drag(200, -470, 128, -395);
 		Frames(0.1f);
 		Console.WriteLine("money after the purchase: " + GamePlay._iTotalMoney);
+		// each destroyed tank leaves a hole, that fades away
+		HashSet<GameObject> holes = new HashSet<GameObject>();
 		for (float time = 0f; time < 600f && !GamePlay._bPause; time += FRAME)
+		{
 			Engine.RunFrame(FRAME);
+			holes.UnionWith(Engine.scene.Where(go => go.name == "hole_bang(Clone)"));
+		}
 		Frames(1f);
-		Console.WriteLine("tanks destroyed: " + Count("hole_bang(Clone)") + ", through: " + GamePlay._iCountTankBase);
+		Console.WriteLine("tanks destroyed: " + holes.Count + ", through: " + GamePlay._iCountTankBase);
 		Console.WriteLine("end screen: " + (Count("victory(Clone)") > 0 ? "victory" : Count("defeat(Clone)") > 0 ? "defeat" : "none"));
 		Console.WriteLine("saved level: " + PlayerPrefs.GetInt("level") + ", star0: " + PlayerPrefs.GetInt("star0"));
 	}
