@@ -218,11 +218,13 @@ public class JobTests : GameTest
 		Play.Frames(0.1f);
 		Assert.Equal(1f, Alpha(buttons[0]));
 
+		// pressed twice: upgraded once
+		Tap(buttons[0].transform);
 		Tap(buttons[0].transform);
 		Play.Frames(0.6f);
 		Assert.False(Upgrade.isCall);
 		Assert.True(art == null);
-		GameObject upgraded = Find("Artillery3(Clone)");
+		GameObject upgraded = Assert.Single(Engine.scene, go => go.name == "Artillery3(Clone)");
 		Assert.Equal(150f, upgraded.transform.position.x);
 		Assert.Equal(300, GamePlay._iTotalMoney);
 
@@ -234,6 +236,16 @@ public class JobTests : GameTest
 		Assert.Equal(400, GamePlay._iTotalMoney);
 		Play.Frames(0.4f);
 		Assert.False(Upgrade.isCall);
+
+		// another artillery tapped before the upgrade lands: the one the upgrade was for is replaced
+		GameObject other = Place(-100, 100);
+		art = Place(150, 250);
+		Play.Tap(150, 250);
+		Play.Frames(0.4f);
+		Tap(buttons[0].transform);
+		Play.Tap(-100, 100);
+		Play.Frames(0.6f);
+		Assert.True(art == null && other != null);
 	}
 
 	[Fact]

@@ -114,6 +114,12 @@ namespace UnityEngine
 			Engine.s_timers.Add(new Engine.Timer { owner = this, method = methodName, due = Engine.s_now + time });
 		}
 
+		// drops this script's pending Invoke calls of that method
+		public void CancelInvoke (string methodName)
+		{
+			Engine.s_timers.RemoveAll(timer => timer.owner == this && timer.method == methodName);
+		}
+
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{
 			Engine.Resume(this, routine);

@@ -19,7 +19,7 @@ public class ButtonNoThanks : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			MenuCallBack();
 			

@@ -44,7 +44,7 @@ public class ButtonPlay : MonoBehaviour {
 		}
 		if(buttonText.transform.localScale.z>1)
 		{
-			buttonText.transform.localScale = transform.localScale/1.2f;
+			buttonText.transform.localScale = buttonText.transform.localScale/1.2f;
 		}
 		
 		if(_bDrag)

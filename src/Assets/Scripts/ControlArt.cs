@@ -108,10 +108,6 @@ public class ControlArt : MonoBehaviour {
 					float  shakeEffect_y = Random.Range(-3.00f,4.00f);
 					Camera.main.transform.position = new Vector3(shakeEffect_x,shakeEffect_y,-10);
 				}
-				else
-				{
-					Camera.main.transform.position = new Vector3(0,0,-10);
-				}
 			}
 			if(tank == null )
 			{
@@ -455,6 +451,7 @@ public class ControlArt : MonoBehaviour {
 	void ResetShake ()
 	{
 		m_bIsShake = false;
+		Camera.main.transform.position = new Vector3(0,0,-10);
 	}
 	private void FixedUpdate()
 	{
@@ -542,6 +539,8 @@ public class ControlArt : MonoBehaviour {
 	}
 	void OnDestroy()
 	{
+		if(m_bIsShake)
+			ResetShake();
 		for (int i = 0; i < m_iMaxRocket; i++)
 			Destroy(rocket[i]);
 	}

@@ -171,7 +171,7 @@ public class Upgrade : MonoBehaviour
 			}
 			upgrade0.transform.renderer.material.color = SprightColor3;
 
-			Color SprightColor31 = upgrade0.transform.renderer.material.color;
+			Color SprightColor31 = upgrade2.transform.renderer.material.color;
 			if (GamePlay._iTotalMoney >= GamePlay._iPrice [7]) {
 				SprightColor31.a = 1f;
 			} else {

@@ -6,6 +6,7 @@ public class UpgradeDetail : MonoBehaviour {
 	public static Transform curArt = null;
 	
 	Vector3 pos;
+	Transform pressedArt;
 	// Use this for initialization
 	void Start () {
 	
@@ -17,6 +18,11 @@ public class UpgradeDetail : MonoBehaviour {
 	}
 	
 	void OnMouseDown(){
+		if(!Upgrade.isCall || curArt == null)
+		{
+			return;
+		}
+		pressedArt = curArt;
 		pos = curArt.transform.position;
 		switch(typeButton){
 		case 0:
@@ -269,105 +275,105 @@ public class UpgradeDetail : MonoBehaviour {
 	}
 	
 	void upgrade3(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery3") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade4(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery4") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade5(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery5") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade6(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery6") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade7(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery7") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade8(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery8") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade9(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery9") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade10(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery10") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade11(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery11") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade12(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery12") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade13(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery13") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade14(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery14") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade15(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery15") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade16(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery16") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);
 	}
 	
 	void upgrade17(){
-		Destroy(curArt.gameObject);
+		Destroy(pressedArt.gameObject);
 		GameObject art = Resources.Load("Artillery17") as GameObject;
 		art.transform.position = pos;
 		Instantiate(art);

@@ -1403,6 +1403,7 @@ public class TankControl : MonoBehaviour {
 			prefabs.transform.position = transform.position;
 			prefabs.transform.localRotation = transform.localRotation;
 			Instantiate(prefabs);
+			CancelInvoke("unfreeze");
 			Invoke("unfreeze",GamePlay.m_fFreeze[1]);
 		}else if(coll.gameObject.tag=="bullet2"){
 			iCurrentHp-=(int)(GamePlay.m_iDame[2]*ratio);
@@ -1414,6 +1415,7 @@ public class TankControl : MonoBehaviour {
 			prefabs.transform.position = transform.position;
 			prefabs.transform.localRotation = transform.localRotation;
 			Instantiate(prefabs);
+			CancelInvoke("unfreeze");
 			Invoke("unfreeze",GamePlay.m_fFreeze[4]);
 		}else if(coll.gameObject.tag=="bullet5"){
 			iCurrentHp-=(int)(GamePlay.m_iDame[5]*ratio);
@@ -1427,6 +1429,7 @@ public class TankControl : MonoBehaviour {
 			prefabs.transform.position = transform.position;
 			prefabs.transform.localRotation = transform.localRotation;
 			Instantiate(prefabs);
+			CancelInvoke("unfreeze");
 			Invoke("unfreeze",GamePlay.m_fFreeze[8]);
 		}else if(coll.gameObject.tag=="bullet9"){
 			iCurrentHp-=(int)(GamePlay.m_iDame[9]*ratio);
@@ -1440,6 +1443,7 @@ public class TankControl : MonoBehaviour {
 			prefabs.transform.position = transform.position;
 			prefabs.transform.localRotation = transform.localRotation;
 			Instantiate(prefabs);
+			CancelInvoke("unfreeze");
 			Invoke("unfreeze",GamePlay.m_fFreeze[12]);
 		}else if(coll.gameObject.tag=="bullet13"){
 			iCurrentHp-=(int)(GamePlay.m_iDame[13]*ratio);
