@@ -8,8 +8,8 @@ public class ButtonUpdate : MonoBehaviour {
 	private bool _bDrag;
 	private float _fMouseX;
 	
-	private float m_iRightPosX = 83;
-	private float m_iLeftPosX = -77;
+	private float m_fRightPosX = 83;
+	private float m_fLeftPosX = -77;
 	
 	private float m_fTimeLight = 1;
 	private float m_fSpeed = 0.7f;
@@ -59,12 +59,12 @@ public class ButtonUpdate : MonoBehaviour {
 		{
 			Vector3 temp = right.transform.position;
 			
-			temp.x=m_iRightPosX;
+			temp.x=m_fRightPosX;
 			right.transform.position = temp;
 			
 			temp = left.transform.position;
 			
-			temp.x=m_iLeftPosX;
+			temp.x=m_fLeftPosX;
 			left.transform.position = temp;
 		}
 		

@@ -3,7 +3,7 @@ using UnityEngine;
 public class ImagePlay : MonoBehaviour {
 	private float m_fTimeBegin;
 	private bool m_bLight = true;
-	private bool m_iStatus = true;
+	private bool m_bIsBlack = true;
 	private float m_fTimeLight = 5.0f;
 	private float m_fSpeed = 30.0f;
 	private float m_fMinAlpha = 0.3f;
@@ -20,7 +20,7 @@ public class ImagePlay : MonoBehaviour {
 		}
 		else
 		{
-			if(m_iStatus == true)
+			if(m_bIsBlack == true)
 			{
 				m_fTimeBegin += Time.deltaTime;
 				Color colorAlpha = transform.renderer.material.color;
@@ -37,12 +37,12 @@ public class ImagePlay : MonoBehaviour {
 
 			if(transform.renderer.material.color.a == m_fMinAlpha)
 			{
-				m_iStatus = false;
+				m_bIsBlack = false;
 				m_fTimeBegin = 0.0f;
 			}
 			else if(transform.renderer.material.color.a == 1.0f)
 			{
-				m_iStatus = true;
+				m_bIsBlack = true;
 				m_fTimeBegin = 0.0f;
 			}
 		}
