@@ -100,7 +100,7 @@ public class ControlArt : MonoBehaviour {
 			{
 				accept.transform.renderer.enabled = false;
 				
-				//camear shake
+				//camera shake
 
 				if(m_bIsShake)
 				{
@@ -141,91 +141,91 @@ public class ControlArt : MonoBehaviour {
 						switch (typeArt)
 						{
 						case 0:
-							GameObject settings0 = Resources.Load("bullet0", typeof(GameObject)) as GameObject;
-							settings0.transform.position = transform.position;
-							settings0.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings0);
+							GameObject bullet0 = Resources.Load("bullet0", typeof(GameObject)) as GameObject;
+							bullet0.transform.position = transform.position;
+							bullet0.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet0);
 							break;
 						case 1:
-							GameObject settings1 = Resources.Load("bullet1", typeof(GameObject)) as GameObject;
-							settings1.transform.position = transform.position;
-							settings1.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings1);
+							GameObject bullet1 = Resources.Load("bullet1", typeof(GameObject)) as GameObject;
+							bullet1.transform.position = transform.position;
+							bullet1.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet1);
 							break;
 						case 2:
 							rocketArt2();
 							break;
 						case 3:
-							GameObject settings3 = Resources.Load("bullet3", typeof(GameObject)) as GameObject;
-							settings3.transform.position = transform.position;
-							settings3.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings3);
+							GameObject bullet3 = Resources.Load("bullet3", typeof(GameObject)) as GameObject;
+							bullet3.transform.position = transform.position;
+							bullet3.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet3);
 							break;
 						case 4:
-							GameObject settings4 = Resources.Load("bullet4", typeof(GameObject)) as GameObject;
-							settings4.transform.position = transform.position;
-							settings4.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings4);
+							GameObject bullet4 = Resources.Load("bullet4", typeof(GameObject)) as GameObject;
+							bullet4.transform.position = transform.position;
+							bullet4.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet4);
 							break;
 						case 5:
 							rocketArt5();
 							break;
 						case 6:
-							GameObject settings6 = Resources.Load("bullet6", typeof(GameObject)) as GameObject;
-							settings6.transform.position = transform.position;
-							settings6.transform.localRotation = chassis.transform.localRotation;
-							settings6.transform.Translate(Vector3.up*(-20));
-							Instantiate(settings6);
+							GameObject bullet6 = Resources.Load("bullet6", typeof(GameObject)) as GameObject;
+							bullet6.transform.position = transform.position;
+							bullet6.transform.localRotation = chassis.transform.localRotation;
+							bullet6.transform.Translate(Vector3.up*(-20));
+							Instantiate(bullet6);
 							
-							GameObject settings6_0 = Resources.Load("bullet6", typeof(GameObject)) as GameObject;
-							settings6_0.transform.position = transform.position;
-							settings6_0.transform.localRotation = chassis.transform.localRotation;
-							settings6_0.transform.Translate(Vector3.up*(20));
-							Instantiate(settings6_0);
+							GameObject bullet6_0 = Resources.Load("bullet6", typeof(GameObject)) as GameObject;
+							bullet6_0.transform.position = transform.position;
+							bullet6_0.transform.localRotation = chassis.transform.localRotation;
+							bullet6_0.transform.Translate(Vector3.up*(20));
+							Instantiate(bullet6_0);
 							break;
 						case 7:
-							GameObject settings7 = Resources.Load("bullet7", typeof(GameObject)) as GameObject;
-							settings7.transform.position = transform.position;
-							settings7.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings7);
+							GameObject bullet7 = Resources.Load("bullet7", typeof(GameObject)) as GameObject;
+							bullet7.transform.position = transform.position;
+							bullet7.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet7);
 							break;
 						case 8:
-							GameObject settings8 = Resources.Load("bullet8", typeof(GameObject)) as GameObject;
-							settings8.transform.position = transform.position;
-							settings8.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings8);
+							GameObject bullet8 = Resources.Load("bullet8", typeof(GameObject)) as GameObject;
+							bullet8.transform.position = transform.position;
+							bullet8.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet8);
 							break;
 						case 9:
 							rocketArt9();
 							break;
 						case 10:
-							GameObject settings10 = Resources.Load("bullet10", typeof(GameObject)) as GameObject;
-							settings10.transform.position = transform.position;
-							settings10.transform.localRotation = chassis.transform.localRotation;
-							settings10.transform.Translate(Vector3.up*(-20));
-							Instantiate(settings10);
+							GameObject bullet10 = Resources.Load("bullet10", typeof(GameObject)) as GameObject;
+							bullet10.transform.position = transform.position;
+							bullet10.transform.localRotation = chassis.transform.localRotation;
+							bullet10.transform.Translate(Vector3.up*(-20));
+							Instantiate(bullet10);
 							Invoke("bulletArt10", GamePlay.m_fReload[typeArt]/2);
 							break;
 						case 11:
-							GameObject settings11 = Resources.Load("bullet11", typeof(GameObject)) as GameObject;
-							settings11.transform.position = transform.position;
-							settings11.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings11);
+							GameObject bullet11 = Resources.Load("bullet11", typeof(GameObject)) as GameObject;
+							bullet11.transform.position = transform.position;
+							bullet11.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet11);
 							break;
 						case 12:
-							GameObject settings12 = Resources.Load("bullet12", typeof(GameObject)) as GameObject;
-							settings12.transform.position = transform.position;
-							settings12.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings12);
+							GameObject bullet12 = Resources.Load("bullet12", typeof(GameObject)) as GameObject;
+							bullet12.transform.position = transform.position;
+							bullet12.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet12);
 							break;
 						case 13:
 							rocketArt13();
 							break;
 						case 14:
-							GameObject settings14 = Resources.Load("bullet14", typeof(GameObject)) as GameObject;
-							settings14.transform.position = transform.position;
-							settings14.transform.localRotation = chassis.transform.localRotation;
-							Instantiate(settings14);
+							GameObject bullet14 = Resources.Load("bullet14", typeof(GameObject)) as GameObject;
+							bullet14.transform.position = transform.position;
+							bullet14.transform.localRotation = chassis.transform.localRotation;
+							Instantiate(bullet14);
 							break;
 						case 15:
 							rocketArt15();
@@ -283,10 +283,10 @@ public class ControlArt : MonoBehaviour {
 			if (rocket[i] != null)
 				if (tank == null)
 				{
-					GameObject settings0 = Resources.Load("rocket_bang", typeof(GameObject)) as GameObject;
-					settings0.transform.position = rocket[i].transform.position;
-					settings0.transform.localRotation = rocket[i].transform.localRotation;
-					Instantiate(settings0);
+					GameObject bang = Resources.Load("rocket_bang", typeof(GameObject)) as GameObject;
+					bang.transform.position = rocket[i].transform.position;
+					bang.transform.localRotation = rocket[i].transform.localRotation;
+					Instantiate(bang);
 					Destroy(rocket[i]);
 					m_bRocketBang = true;
 				}
@@ -307,10 +307,10 @@ public class ControlArt : MonoBehaviour {
 		{
 			if (rocket[i] == null)
 			{
-				GameObject settings0 = Resources.Load("bullet2", typeof(GameObject)) as GameObject;
-				settings0.transform.position = transform.position;
-				settings0.transform.localRotation = chassis.transform.localRotation;
-				rocket[i] = (GameObject)Instantiate(settings0);
+				GameObject bullet = Resources.Load("bullet2", typeof(GameObject)) as GameObject;
+				bullet.transform.position = transform.position;
+				bullet.transform.localRotation = chassis.transform.localRotation;
+				rocket[i] = (GameObject)Instantiate(bullet);
 				m_bRocketBang = false;
 				break;
 			}
@@ -322,10 +322,10 @@ public class ControlArt : MonoBehaviour {
 		{
 			if (rocket[i] == null)
 			{
-				GameObject settings0 = Resources.Load("bullet5", typeof(GameObject)) as GameObject;
-				settings0.transform.position = transform.position;
-				settings0.transform.localRotation = chassis.transform.localRotation;
-				rocket[i] = (GameObject)Instantiate(settings0);
+				GameObject bullet = Resources.Load("bullet5", typeof(GameObject)) as GameObject;
+				bullet.transform.position = transform.position;
+				bullet.transform.localRotation = chassis.transform.localRotation;
+				rocket[i] = (GameObject)Instantiate(bullet);
 				m_bRocketBang = false;
 				break;
 			}
@@ -337,10 +337,10 @@ public class ControlArt : MonoBehaviour {
 		{
 			if (rocket[i] == null)
 			{
-				GameObject settings0 = Resources.Load("bullet9", typeof(GameObject)) as GameObject;
-				settings0.transform.position = transform.position;
-				settings0.transform.localRotation = chassis.transform.localRotation;
-				rocket[i] = (GameObject)Instantiate(settings0);
+				GameObject bullet = Resources.Load("bullet9", typeof(GameObject)) as GameObject;
+				bullet.transform.position = transform.position;
+				bullet.transform.localRotation = chassis.transform.localRotation;
+				rocket[i] = (GameObject)Instantiate(bullet);
 				m_bRocketBang = false;
 				break;
 			}
@@ -352,10 +352,10 @@ public class ControlArt : MonoBehaviour {
 		{
 			if (rocket[i] == null)
 			{
-				GameObject settings0 = Resources.Load("bullet13", typeof(GameObject)) as GameObject;
-				settings0.transform.position = transform.position;
-				settings0.transform.localRotation = chassis.transform.localRotation;
-				rocket[i] = (GameObject)Instantiate(settings0);
+				GameObject bullet = Resources.Load("bullet13", typeof(GameObject)) as GameObject;
+				bullet.transform.position = transform.position;
+				bullet.transform.localRotation = chassis.transform.localRotation;
+				rocket[i] = (GameObject)Instantiate(bullet);
 				m_bRocketBang = false;
 				break;
 			}
@@ -367,10 +367,10 @@ public class ControlArt : MonoBehaviour {
 		{
 			if (rocket[i] == null)
 			{
-				GameObject settings0 = Resources.Load("bullet15", typeof(GameObject)) as GameObject;
-				settings0.transform.position = transform.position;
-				settings0.transform.localRotation = chassis.transform.localRotation;
-				rocket[i] = (GameObject)Instantiate(settings0);
+				GameObject bullet = Resources.Load("bullet15", typeof(GameObject)) as GameObject;
+				bullet.transform.position = transform.position;
+				bullet.transform.localRotation = chassis.transform.localRotation;
+				rocket[i] = (GameObject)Instantiate(bullet);
 				m_bRocketBang = false;
 				break;
 			}
@@ -382,10 +382,10 @@ public class ControlArt : MonoBehaviour {
 		{
 			if (rocket[i] == null)
 			{
-				GameObject settings0 = Resources.Load("bullet16", typeof(GameObject)) as GameObject;
-				settings0.transform.position = transform.position;
-				settings0.transform.localRotation = chassis.transform.localRotation;
-				rocket[i] = (GameObject)Instantiate(settings0);
+				GameObject bullet = Resources.Load("bullet16", typeof(GameObject)) as GameObject;
+				bullet.transform.position = transform.position;
+				bullet.transform.localRotation = chassis.transform.localRotation;
+				rocket[i] = (GameObject)Instantiate(bullet);
 				m_bRocketBang = false;
 				break;
 			}
@@ -397,10 +397,10 @@ public class ControlArt : MonoBehaviour {
 		{
 			if (rocket[i] == null)
 			{
-				GameObject settings0 = Resources.Load("bullet17", typeof(GameObject)) as GameObject;
-				settings0.transform.position = transform.position;
-				settings0.transform.localRotation = chassis.transform.localRotation;
-				rocket[i] = (GameObject)Instantiate(settings0);
+				GameObject bullet = Resources.Load("bullet17", typeof(GameObject)) as GameObject;
+				bullet.transform.position = transform.position;
+				bullet.transform.localRotation = chassis.transform.localRotation;
+				rocket[i] = (GameObject)Instantiate(bullet);
 				m_bRocketBang = false;
 				break;
 			}
@@ -408,11 +408,11 @@ public class ControlArt : MonoBehaviour {
 	}
 	private void bulletArt10()
 	{
-		GameObject settings10 = Resources.Load("bullet10", typeof(GameObject)) as GameObject;
-		settings10.transform.position = transform.position;
-		settings10.transform.localRotation = chassis.transform.localRotation;
-		settings10.transform.Translate(Vector3.up*(20));
-		Instantiate(settings10);
+		GameObject bullet10 = Resources.Load("bullet10", typeof(GameObject)) as GameObject;
+		bullet10.transform.position = transform.position;
+		bullet10.transform.localRotation = chassis.transform.localRotation;
+		bullet10.transform.Translate(Vector3.up*(20));
+		Instantiate(bullet10);
 	}
 	private float Distance(GameObject tank)
 	{
@@ -507,9 +507,9 @@ public class ControlArt : MonoBehaviour {
 		{
 			if(coll.gameObject.tag == "tank")
 			{
-				GameObject settings0 = Resources.Load("bang_01", typeof(GameObject)) as GameObject;
-				settings0.transform.position = transform.position;
-				Instantiate(settings0);
+				GameObject bang = Resources.Load("bang_01", typeof(GameObject)) as GameObject;
+				bang.transform.position = transform.position;
+				Instantiate(bang);
 				Destroy(gameObject);	
 			}
 		}
